@@ -24,7 +24,6 @@ public class Level
 	public GameObject topCamera;
 	public k_CameraControlyeni cameraButton;
 	public k_LevelManager manager;
-	public k_BotonesResultado[] layouts;
 	public k_BotonesResultado menu, retry, next;
 	public GameObject ad;
 	public k_Barrier barrier;
@@ -97,7 +96,6 @@ public class Level
 		barrier.barrierTube.AddComponent<Animation>();
 		store = Placed(new Rect(320, 600, 150, 100)).AddComponent<z_kamyonindir>();
 		winPoint = Add<Collider>("WinPoint");
-		layouts = Engine.scene.Select(g => g.GetComponent<k_BotonesResultado>()).Where(b => b != null).ToArray();
 	}
 
 	// The engine loads these scenes by name; the menu's own scene is not part of this project.

@@ -55,7 +55,7 @@ public class ButtonTests : LevelTest
 	public void EachButtonTypeIsLaidOutFromTheScreenSize(Boton type, double x, double y, double width, double height)
 	{
 		Win();
-		Rect inset = Array.Find(level.layouts, b => b.tipoBoton == type).guiTexture.pixelInset;
+		Rect inset = Engine.scene.Select(g => g.GetComponent<k_BotonesResultado>()).First(b => b?.tipoBoton == type).guiTexture.pixelInset;
 		Assert.Equal(new[] { x, y, width, height }, new[] { inset.x, inset.y, inset.width, inset.height }.Select(v => Math.Round(v, 1)));
 	}
 
