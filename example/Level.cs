@@ -147,6 +147,17 @@ public class Level
 	}
 
 	/// <summary>
+	/// Two physics steps with the wheels turning at rpm: the pedals read the fingers, then the truck them.
+	/// </summary>
+	public void Drive(float rpm, params Touch[] fingers)
+	{
+		foreach (WheelCollider wheel in wheels)
+			wheel.rpm = rpm;
+		Frame(fingers);
+		Frame(fingers);
+	}
+
+	/// <summary>
 	/// A finger on a button, at its centre or offset from it.
 	/// </summary>
 	public static Touch Finger(Component button, TouchPhase phase, int id = 0, float dx = 0, float dy = 0)

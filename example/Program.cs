@@ -47,13 +47,9 @@ Console.WriteLine($"next: {Application.loadedLevelName}, ad shown {level.ad.acti
 Level.Frame();
 Console.WriteLine($"loaded: {Application.loadedLevelName}, level {Level.current.manager.level}, game ended {k_LevelManager.gameEnded}");
 
-// Two physics steps with these fingers down and the wheels turning at rpm.
 void Drive(string step, float rpm, params Touch[] fingers)
 {
-	foreach (WheelCollider wheel in level.wheels)
-		wheel.rpm = rpm;
-	Level.Frame(fingers);
-	Level.Frame(fingers);
+	level.Drive(rpm, fingers);
 	if (step != "")
 		Console.WriteLine($"{step}: gear {truck.CurrentGear}, torque {string.Join(" ", level.wheels.Select(w => w.motorTorque))}, brake {string.Join(" ", level.wheels.Select(w => w.brakeTorque))}, steer {level.wheels[0].steerAngle}, pitch {truck.audio.pitch}");
 }

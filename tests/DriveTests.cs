@@ -6,22 +6,13 @@ public class DriveTests : LevelTest
 {
 	Touch Gas { get { return Level.Finger(level.gas, TouchPhase.Stationary); } }
 
-	// Two physics steps with the wheels at rpm: the pedals read the fingers, then the truck them.
-	void Drive(float rpm, params Touch[] fingers)
-	{
-		foreach (WheelCollider wheel in level.wheels)
-			wheel.rpm = rpm;
-		Level.Frame(fingers);
-		Level.Frame(fingers);
-	}
-
 	float[] Torques() { return level.wheels.Select(w => w.motorTorque).ToArray(); }
 	float[] Brakes() { return level.wheels.Select(w => w.brakeTorque).ToArray(); }
 
 	[Fact]
 	public void GasDrivesAllSixWheels()
 	{
-		Drive(300, Gas);
+		level.Drive(300, Gas);
 		Assert.Equal(new float[] { 100, 100, 100, 100, 100, 100 }, Torques());
 		Assert.Equal(1.4f, level.truck.audio.pitch, 3);
 	}
@@ -30,30 +21,30 @@ public class DriveTests : LevelTest
 	public void ReverseDrivesMiddleAndBackWheelsBackwardsAndSpeedLimitsCutTheDrive()
 	{
 		Level.Press(level.lever);
-		Drive(300, Gas);
+		level.Drive(300, Gas);
 		Assert.Equal(new float[] { 0, 0, -100, -100, -100, -100 }, Torques());
 		level.truck.rigidbody.velocity = new Vector3(0, 0, -4);
-		Drive(300, Gas);
+		level.Drive(300, Gas);
 		Assert.Equal(new float[] { 0, 0, 0, 0, 0, 0 }, Torques());
 		Level.Press(level.lever);
-		Drive(300, Gas);
+		level.Drive(300, Gas);
 		Assert.Equal(100, level.wheels[0].motorTorque);
 		level.truck.rigidbody.velocity = new Vector3(0, 0, 7);
-		Drive(300, Gas);
+		level.Drive(300, Gas);
 		Assert.Equal(new float[] { 0, 0, 0, 0, 0, 0 }, Torques());
 	}
 
 	[Fact]
 	public void BrakeHoldsAllWheelsAndCoastingDragsTheMiddleAxle()
 	{
-		Drive(300, Level.Finger(level.brake, TouchPhase.Stationary));
+		level.Drive(300, Level.Finger(level.brake, TouchPhase.Stationary));
 		Assert.Equal(new float[] { 1000, 1000, 1000, 1000, 1000, 1000 }, Brakes());
-		Drive(300);
+		level.Drive(300);
 		Assert.Equal(new float[] { 0, 0, 50, 50, 0, 0 }, Brakes());
-		Drive(300, Gas);
+		level.Drive(300, Gas);
 		Assert.Equal(new float[] { 0, 0, 0, 0, 0, 0 }, Brakes());
 		k_LevelManager.gameEnded = true;
-		Drive(300, Gas);
+		level.Drive(300, Gas);
 		Assert.Equal(new float[] { 0, 0, 1000, 1000, 0, 0 }, Brakes());
 	}
 
@@ -61,17 +52,17 @@ public class DriveTests : LevelTest
 	public void SteeringFollowsTheFingerOnTheWheelWithinItsLimit()
 	{
 		Touch Wheel(TouchPhase phase, float dx, float dy) { return Level.Finger(level.steeringWheel, phase, 1, dx, dy); }
-		Drive(300, Level.Finger(level.gas, TouchPhase.Began), Wheel(TouchPhase.Began, 100, 0));
-		Drive(300, Gas, Wheel(TouchPhase.Moved, 0, 100));
+		level.Drive(300, Level.Finger(level.gas, TouchPhase.Began), Wheel(TouchPhase.Began, 100, 0));
+		level.Drive(300, Gas, Wheel(TouchPhase.Moved, 0, 100));
 		// A quarter turn to the left steers left, and the gas finger still drives.
 		Assert.Equal(-7.5f, level.wheels[0].steerAngle);
 		Assert.Equal(-7.5f, level.wheels[1].steerAngle);
 		Assert.Equal(100, level.wheels[0].motorTorque);
 		float[][] clockwise = { new float[] { 100, 0 }, new float[] { 0, -100 }, new float[] { -100, 0 }, new float[] { 0, 100 } };
 		for (int i = 0; i < 8; i++)
-			Drive(300, Wheel(TouchPhase.Moved, clockwise[i % 4][0], clockwise[i % 4][1]));
+			level.Drive(300, Wheel(TouchPhase.Moved, clockwise[i % 4][0], clockwise[i % 4][1]));
 		Assert.Equal(30, level.wheels[0].steerAngle);
-		Drive(300, Wheel(TouchPhase.Ended, 0, 100));
+		level.Drive(300, Wheel(TouchPhase.Ended, 0, 100));
 		Assert.Equal(0, level.wheels[0].steerAngle);
 	}
 
@@ -84,7 +75,7 @@ public class DriveTests : LevelTest
 		// 1400 rpm is 5600 in first gear: the pitch is capped, and the lowest gear under 3000 is the third.
 		Assert.Equal(2, level.truck.audio.pitch);
 		Assert.Equal(2, level.truck.CurrentGear);
-		Drive(300);
+		level.Drive(300);
 		Assert.Equal(0, level.truck.CurrentGear);
 	}
 
