@@ -245,6 +245,7 @@ public class k_BotonesResultado : MonoBehaviour
 					if (tipoBoton == Boton.menu)
 					{
 						reklamgoster.SetActive(true);
+						k_LevelManager.gameEnded = false;
 						// carpmax goes back to 1 on menu or next level and grows by one on each
 						// retry of the same level.
 						PlayerPrefs.SetInt("carpmax",1);

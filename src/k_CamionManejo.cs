@@ -93,9 +93,10 @@ public class k_CamionManejo : MonoBehaviour
 			}
 		}
 		
-		// In reverse only the middle and back wheels are driven, and the front wheels keep
-		// whatever torque was last set.
+		// In reverse only the middle and back wheels are driven; the front wheels get no torque.
 		if (palancaCambios.palancaReversa == true){
+			FrontLeftWheel.motorTorque = 0;
+			FrontRightWheel.motorTorque = 0;
 			MiddleLeftWheel.motorTorque = (EngineTorque / GearRatio [CurrentGear] *pedalAcelerador.forward) * -1;
 			MiddleRightWheel.motorTorque = (EngineTorque / GearRatio [CurrentGear] *pedalAcelerador.forward) * -1;
 			backLeftWheel.motorTorque = (EngineTorque / GearRatio [CurrentGear] *pedalAcelerador.forward) * -1;

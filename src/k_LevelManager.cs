@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class k_LevelManager : MonoBehaviour 
 {
-	// Static, so they outlive a scene load; the retry and next buttons clear gameEnded.
+	// Static, so they outlive a scene load; the result buttons clear gameEnded.
 	public static bool gameEnded;
 	public static int nextLevel;
 

@@ -20,6 +20,7 @@ public class DriveTests : LevelTest
 	[Fact]
 	public void ReverseDrivesMiddleAndBackWheelsBackwardsAndSpeedLimitsCutTheDrive()
 	{
+		level.Drive(300, Gas);
 		Level.Press(level.lever);
 		level.Drive(300, Gas);
 		Assert.Equal(new float[] { 0, 0, -100, -100, -100, -100 }, Torques());

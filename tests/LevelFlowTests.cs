@@ -92,6 +92,7 @@ public class LevelFlowTests : LevelTest
 		PlayerPrefs.SetInt("carpmax", 3);
 		Level.Frame(Level.Finger(level.menu, TouchPhase.Began));
 		Assert.Equal("main_menu", Application.loadedLevelName);
+		Assert.False(k_LevelManager.gameEnded);
 		Assert.Equal(1, PlayerPrefs.GetInt("carpmax", 0));
 		Assert.True(level.ad.activeSelf);
 	}
