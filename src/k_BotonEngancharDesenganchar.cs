@@ -11,10 +11,6 @@ public class k_BotonEngancharDesenganchar : MonoBehaviour
 	public void Update () 
 	{
 		
-		// Compared against enganchado below, so a true value means the trailer is hitched and the
-		// touch unhitches it.
-		bool hit = true; 
-
 		if (Application.platform == RuntimePlatform.Android ||                   //Andr
 		    Application.platform == RuntimePlatform.IPhonePlayer) {              //ios
 			foreach(Touch t in Input.touches){
@@ -23,7 +19,7 @@ public class k_BotonEngancharDesenganchar : MonoBehaviour
 					{
 						// One press toggles the hitch: unhitching always works, hitching only
 						// while permitirEnganchar is true.
-						if (engancheAcopladoScript.enganchado == hit)
+						if (engancheAcopladoScript.enganchado)
 						{
 							// AttachedTrailer is what OnTriggerStay on the truck checks when a
 							// level requires the trailer to win.
@@ -44,7 +40,7 @@ public class k_BotonEngancharDesenganchar : MonoBehaviour
 		
 		else { //dierplatformlar
 			if (Input.GetMouseButtonDown(0) && this.guiTexture.HitTest(Input.mousePosition)) {
-				if (engancheAcopladoScript.enganchado == hit)
+				if (engancheAcopladoScript.enganchado)
 				{
 					truckScript.AttachedTrailer = false;
 					engancheAcopladoScript.Desenganchar ();
