@@ -32,9 +32,9 @@ public class k_CameraControlyeni : MonoBehaviour
 							camerayukari.active = false;
 							cameramain.active = true;
 							Debug.Log ("evet");
-							SmoothFollow camera1 = cameramain.GetComponent<SmoothFollow>();
-							camera1.height = 11.5f;
-							camera1.distance = 7.8f;
+							SmoothFollow smoothFollow = cameramain.GetComponent<SmoothFollow>();
+							smoothFollow.height = 11.5f;
+							smoothFollow.distance = 7.8f;
 
 						}
 			
@@ -42,9 +42,9 @@ public class k_CameraControlyeni : MonoBehaviour
 						{
 							cameramain.active = true;
 							camerayukari.active = false;
-							SmoothFollow camera2 = cameramain.GetComponent<SmoothFollow>();
-							camera2.height = 5.5f;
-							camera2.distance = 12;
+							SmoothFollow smoothFollow = cameramain.GetComponent<SmoothFollow>();
+							smoothFollow.height = 5.5f;
+							smoothFollow.distance = 12;
 							// Reset after the third view so the next press starts the cycle again
 							// at the top camera.
 							degertik = 0;
